@@ -11,8 +11,6 @@ namespace MTD_CORELib.Stubs {
     using System.Runtime.InteropServices.ComTypes;
     
     
-    [ComVisible(true)]
-    [ClassInterface(ClassInterfaceType.None)]
     public class MTDServer : IMTD, IConnectionPointContainer, IConnectionPoint {
         
         private const int CONNECT_E_NOCONNECTION = unchecked((int)0x80040200);
