@@ -9,7 +9,7 @@ namespace MTD_CORELib {
     /// </summary>
     [ComImport()]
     [Guid("AE2D8F86-205D-4FD5-B174-C85354A08E9A")]
-    [TypeLibType(((short)(4160)))]
+    [TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IMTD {
         
         [DispId(2)]

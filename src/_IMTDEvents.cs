@@ -9,7 +9,7 @@ namespace MTD_CORELib {
     [ComImport()]
     [Guid("76AE5B06-8509-4B6A-BAF0-58DFDA183D44")]
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibType(((short)(4096)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable)]
     public interface _IMTDEvents {
         
         [DispId(1)]

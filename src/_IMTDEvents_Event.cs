@@ -7,7 +7,7 @@ namespace MTD_CORELib {
     /// ComEventInterface names when a caller casts the server to this interface.
     /// </summary>
     [ComEventInterface(typeof(_IMTDEvents), typeof(_IMTDEvents_EventProvider))]
-    [TypeLibType(((short)(16)))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
     [ComVisible(false)]
     public interface _IMTDEvents_Event {
         
