@@ -40,9 +40,9 @@ namespace MTD_CORELib {
             IConnectionPoint aCP = null;
             // Interface ID of the event interface to look up in the container. A value the
             // container does not expose makes FindConnectionPoint throw.
-            Guid aGUID = new System.Guid(new byte[] {6, 91, 174, 118, 9, 133, 106, 75, 186, 240, 88, 223, 218, 24, 61, 68});
+            Guid aGUID = new Guid(new byte[] {6, 91, 174, 118, 9, 133, 106, 75, 186, 240, 88, 223, 218, 24, 61, 68});
             m_ConnectionPointContainer.FindConnectionPoint(ref aGUID, out aCP);
-            m_ConnectionPoint = ((IConnectionPoint)(aCP));
+            m_ConnectionPoint = aCP;
             // Each newly found connection point starts with a fresh, empty helper list.
             m_aEventSinkHelpers = new ArrayList();
         }
@@ -100,7 +100,7 @@ namespace MTD_CORELib {
                             // helpers added through add_OnStartJob carry a non-null field here, so
                             // handlers for other events never match.
                             if (((anEventSinkHelper.m_OnStartJobDelegate != null) 
-                                        && (anEventSinkHelper.m_OnStartJobDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnStartJobDelegate.Equals(a)))) {
                                 // Only the first match is removed, so a delegate added twice needs
                                 // two removes. The helper leaves the list before Unadvise, so an
                                 // exception from Unadvise still leaves it unlisted.
@@ -177,7 +177,7 @@ namespace MTD_CORELib {
                             // Only helpers added through add_OnError can match. The search stops
                             // at the first match, as in remove_OnStartJob.
                             if (((anEventSinkHelper.m_OnErrorDelegate != null) 
-                                        && (anEventSinkHelper.m_OnErrorDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnErrorDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 // Helpers for every event share one list and one point. Removing
@@ -247,7 +247,7 @@ namespace MTD_CORELib {
                             // Only helpers added for OnPageRendered can match. A delegate equal to
                             // one added for another event is not removed here.
                             if (((anEventSinkHelper.m_OnPageRenderedDelegate != null) 
-                                        && (anEventSinkHelper.m_OnPageRenderedDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnPageRenderedDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -314,7 +314,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnAllPagesRendered. The first match
                             // is unadvised, later duplicates stay connected.
                             if (((anEventSinkHelper.m_OnAllPagesRenderedDelegate != null) 
-                                        && (anEventSinkHelper.m_OnAllPagesRenderedDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnAllPagesRenderedDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -381,7 +381,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnProgress. Without a match the loop
                             // ends after count entries and changes nothing.
                             if (((anEventSinkHelper.m_OnProgressDelegate != null) 
-                                        && (anEventSinkHelper.m_OnProgressDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnProgressDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -448,7 +448,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnUnload. The connection point is
                             // released only when this was the last helper of any event.
                             if (((anEventSinkHelper.m_OnUnloadDelegate != null) 
-                                        && (anEventSinkHelper.m_OnUnloadDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnUnloadDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -515,7 +515,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnRewindJob. One call removes one
                             // connection, even if the delegate was added more than once.
                             if (((anEventSinkHelper.m_OnRewindJobDelegate != null) 
-                                        && (anEventSinkHelper.m_OnRewindJobDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnRewindJobDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -582,7 +582,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnCancelJob. The helper is taken out
                             // of the list before its cookie is unadvised.
                             if (((anEventSinkHelper.m_OnCancelJobDelegate != null) 
-                                        && (anEventSinkHelper.m_OnCancelJobDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnCancelJobDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -649,7 +649,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnSetDocName. The search stops at the
                             // first match.
                             if (((anEventSinkHelper.m_OnSetDocNameDelegate != null) 
-                                        && (anEventSinkHelper.m_OnSetDocNameDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnSetDocNameDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -717,7 +717,7 @@ namespace MTD_CORELib {
                             // helpers and the shared point are left alone unless this was the last
                             // helper.
                             if (((anEventSinkHelper.m_OnChangePrinterDelegate != null) 
-                                        && (anEventSinkHelper.m_OnChangePrinterDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnChangePrinterDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -784,7 +784,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnPageSaving. The first match is
                             // unadvised and the search ends.
                             if (((anEventSinkHelper.m_OnPageSavingDelegate != null) 
-                                        && (anEventSinkHelper.m_OnPageSavingDelegate.Equals(a) == true))) {
+                                        && (anEventSinkHelper.m_OnPageSavingDelegate.Equals(a)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -819,7 +819,7 @@ namespace MTD_CORELib {
         
         public void Dispose() {
             this.Finalize();
-            System.GC.SuppressFinalize(this);
+            GC.SuppressFinalize(this);
         }
     }
 }
