@@ -49,10 +49,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnStartJob) - _IMTDEvents_SinkHelper として拡張する
-        /// _IMTDEvents リストに a が拡張通知イベントのハンドラ
+        /// _IMTDEvents リストに handler が拡張通知イベントのハンドラ
         /// です。
         /// </summary>
-        public void add_OnStartJob(_IMTDEvents_OnStartJobEventHandler a) {
+        public void add_OnStartJob(_IMTDEvents_OnStartJobEventHandler handler) {
             // The lock serializes every add_ and remove_ call. Init therefore runs once per
             // connection, and the ArrayList, which is not thread-safe, is changed by one thread at
             // a time.
@@ -73,7 +73,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Until this line the helper's field is null, so an event delivered between Advise
                 // and here is ignored by it.
-                anEventSinkHelper.m_OnStartJobDelegate = a;
+                anEventSinkHelper.m_OnStartJobDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -83,9 +83,9 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnStartJob) - _IMTDEvents_SinkHelper から削除するかもしれない
-        /// _IMTDEvents リストに a がハンドラの数を減少するか, イベント設定通知
+        /// _IMTDEvents リストに handler がハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnStartJob(_IMTDEvents_OnStartJobEventHandler a) {
+        public void remove_OnStartJob(_IMTDEvents_OnStartJobEventHandler handler) {
             Monitor.Enter(this);
             try {
                 // The list is null before any add and after the last handler was removed. Removing
@@ -100,7 +100,7 @@ namespace MTD_CORELib {
                             // helpers added through add_OnStartJob carry a non-null field here, so
                             // handlers for other events never match.
                             if (((anEventSinkHelper.m_OnStartJobDelegate != null) 
-                                        && (anEventSinkHelper.m_OnStartJobDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnStartJobDelegate.Equals(handler)))) {
                                 // Only the first match is removed, so a delegate added twice needs
                                 // two removes. The helper leaves the list before Unadvise, so an
                                 // exception from Unadvise still leaves it unlisted.
@@ -138,10 +138,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnError) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知イベント
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知イベント
         /// ハンドラです。
         /// </summary>
-        public void add_OnError(_IMTDEvents_OnErrorEventHandler a) {
+        public void add_OnError(_IMTDEvents_OnErrorEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -153,7 +153,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob. This helper answers only OnError, since
                 // m_OnErrorDelegate is the one field set on it.
-                anEventSinkHelper.m_OnErrorDelegate = a;
+                anEventSinkHelper.m_OnErrorDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -163,9 +163,9 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnError) - _IMTDEvents_SinkHelper から削除するかもしれない
-        /// _IMTDEvents リストに a がハンドラの数を減少するか, イベント設定通知
+        /// _IMTDEvents リストに handler がハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnError(_IMTDEvents_OnErrorEventHandler a) {
+        public void remove_OnError(_IMTDEvents_OnErrorEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -177,7 +177,7 @@ namespace MTD_CORELib {
                             // Only helpers added through add_OnError can match. The search stops
                             // at the first match, as in remove_OnStartJob.
                             if (((anEventSinkHelper.m_OnErrorDelegate != null) 
-                                        && (anEventSinkHelper.m_OnErrorDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnErrorDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 // Helpers for every event share one list and one point. Removing
@@ -207,10 +207,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnPageRendered) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知イベント
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知イベント
         /// ハンドラです。
         /// </summary>
-        public void add_OnPageRendered(_IMTDEvents_OnPageRenderedEventHandler a) {
+        public void add_OnPageRendered(_IMTDEvents_OnPageRenderedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -222,7 +222,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob, with the handler stored in
                 // m_OnPageRenderedDelegate only.
-                anEventSinkHelper.m_OnPageRenderedDelegate = a;
+                anEventSinkHelper.m_OnPageRenderedDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -232,10 +232,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除(IMTDEvents.OnPageRendered) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler
         /// がハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnPageRendered(_IMTDEvents_OnPageRenderedEventHandler a) {
+        public void remove_OnPageRendered(_IMTDEvents_OnPageRenderedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -247,7 +247,7 @@ namespace MTD_CORELib {
                             // Only helpers added for OnPageRendered can match. A delegate equal to
                             // one added for another event is not removed here.
                             if (((anEventSinkHelper.m_OnPageRenderedDelegate != null) 
-                                        && (anEventSinkHelper.m_OnPageRenderedDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnPageRenderedDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -274,10 +274,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続(IMTDEvents.OnAllPagesRendered) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知イベント
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知イベント
         /// ハンドラです。
         /// </summary>
-        public void add_OnAllPagesRendered(_IMTDEvents_OnAllPagesRenderedEventHandler a) {
+        public void add_OnAllPagesRendered(_IMTDEvents_OnAllPagesRenderedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -289,7 +289,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob, with the handler stored in
                 // m_OnAllPagesRenderedDelegate only.
-                anEventSinkHelper.m_OnAllPagesRenderedDelegate = a;
+                anEventSinkHelper.m_OnAllPagesRenderedDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -299,10 +299,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除(IMTDEvents.OnAllPagesRendered) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler
         /// がハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnAllPagesRendered(_IMTDEvents_OnAllPagesRenderedEventHandler a) {
+        public void remove_OnAllPagesRendered(_IMTDEvents_OnAllPagesRenderedEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -314,7 +314,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnAllPagesRendered. The first match
                             // is unadvised, later duplicates stay connected.
                             if (((anEventSinkHelper.m_OnAllPagesRenderedDelegate != null) 
-                                        && (anEventSinkHelper.m_OnAllPagesRenderedDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnAllPagesRenderedDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -341,10 +341,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続(IMTDEvents.OnProgress) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知イベント
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知イベント
         /// ハンドラです。
         /// </summary>
-        public void add_OnProgress(_IMTDEvents_OnProgressEventHandler a) {
+        public void add_OnProgress(_IMTDEvents_OnProgressEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -356,7 +356,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob. OnProgress calls reach this handler with their
                 // string and int arguments passed through unchanged.
-                anEventSinkHelper.m_OnProgressDelegate = a;
+                anEventSinkHelper.m_OnProgressDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -366,10 +366,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnProgress) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler
         /// がハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnProgress(_IMTDEvents_OnProgressEventHandler a) {
+        public void remove_OnProgress(_IMTDEvents_OnProgressEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -381,7 +381,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnProgress. Without a match the loop
                             // ends after count entries and changes nothing.
                             if (((anEventSinkHelper.m_OnProgressDelegate != null) 
-                                        && (anEventSinkHelper.m_OnProgressDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnProgressDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -408,10 +408,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続(IMTDEvents.OnUnload) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知イベント
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知イベント
         /// ハンドラです。
         /// </summary>
-        public void add_OnUnload(_IMTDEvents_OnUnloadEventHandler a) {
+        public void add_OnUnload(_IMTDEvents_OnUnloadEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -423,7 +423,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob, with the handler stored in m_OnUnloadDelegate
                 // only.
-                anEventSinkHelper.m_OnUnloadDelegate = a;
+                anEventSinkHelper.m_OnUnloadDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -433,10 +433,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnUnload) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a が
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler が
         /// ハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnUnload(_IMTDEvents_OnUnloadEventHandler a) {
+        public void remove_OnUnload(_IMTDEvents_OnUnloadEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -448,7 +448,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnUnload. The connection point is
                             // released only when this was the last helper of any event.
                             if (((anEventSinkHelper.m_OnUnloadDelegate != null) 
-                                        && (anEventSinkHelper.m_OnUnloadDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnUnloadDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -475,10 +475,10 @@ namespace MTD_CORELib {
     
         /// <summary>
         /// 接続(IMTDEvents.OnRewindJob) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知
         /// イベントハンドラです。
         /// </summary>
-        public void add_OnRewindJob(_IMTDEvents_OnRewindJobEventHandler a) {
+        public void add_OnRewindJob(_IMTDEvents_OnRewindJobEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -490,7 +490,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob, with the handler stored in m_OnRewindJobDelegate
                 // only.
-                anEventSinkHelper.m_OnRewindJobDelegate = a;
+                anEventSinkHelper.m_OnRewindJobDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -500,10 +500,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnRewindJob) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a が
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler が
         /// ハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnRewindJob(_IMTDEvents_OnRewindJobEventHandler a) {
+        public void remove_OnRewindJob(_IMTDEvents_OnRewindJobEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -515,7 +515,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnRewindJob. One call removes one
                             // connection, even if the delegate was added more than once.
                             if (((anEventSinkHelper.m_OnRewindJobDelegate != null) 
-                                        && (anEventSinkHelper.m_OnRewindJobDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnRewindJobDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -542,10 +542,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnCancelJob) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知イベント
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知イベント
         /// ハンドラです。
         /// </summary>
-        public void add_OnCancelJob(_IMTDEvents_OnCancelJobEventHandler a) {
+        public void add_OnCancelJob(_IMTDEvents_OnCancelJobEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -557,7 +557,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob, with the handler stored in m_OnCancelJobDelegate
                 // only.
-                anEventSinkHelper.m_OnCancelJobDelegate = a;
+                anEventSinkHelper.m_OnCancelJobDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -567,10 +567,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnCancelJob) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a が
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler が
         /// ハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnCancelJob(_IMTDEvents_OnCancelJobEventHandler a) {
+        public void remove_OnCancelJob(_IMTDEvents_OnCancelJobEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -582,7 +582,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnCancelJob. The helper is taken out
                             // of the list before its cookie is unadvised.
                             if (((anEventSinkHelper.m_OnCancelJobDelegate != null) 
-                                        && (anEventSinkHelper.m_OnCancelJobDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnCancelJobDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -609,10 +609,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnSetDocName) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知
         /// イベントハンドラです。
         /// </summary>
-        public void add_OnSetDocName(_IMTDEvents_OnSetDocNameEventHandler a) {
+        public void add_OnSetDocName(_IMTDEvents_OnSetDocNameEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -624,7 +624,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob. OnSetDocName calls reach this handler with their
                 // string argument passed through unchanged.
-                anEventSinkHelper.m_OnSetDocNameDelegate = a;
+                anEventSinkHelper.m_OnSetDocNameDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -634,10 +634,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除(IMTDEvents.OnSetDocName) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a が
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler が
         /// ハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnSetDocName(_IMTDEvents_OnSetDocNameEventHandler a) {
+        public void remove_OnSetDocName(_IMTDEvents_OnSetDocNameEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -649,7 +649,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnSetDocName. The search stops at the
                             // first match.
                             if (((anEventSinkHelper.m_OnSetDocNameDelegate != null) 
-                                        && (anEventSinkHelper.m_OnSetDocNameDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnSetDocNameDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -676,10 +676,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnChangePrinter) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知
         /// イベントハンドラです。
         /// </summary>
-        public void add_OnChangePrinter(_IMTDEvents_OnChangePrinterEventHandler a) {
+        public void add_OnChangePrinter(_IMTDEvents_OnChangePrinterEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -691,7 +691,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob. OnChangePrinter calls reach this handler with
                 // their string argument passed through unchanged.
-                anEventSinkHelper.m_OnChangePrinterDelegate = a;
+                anEventSinkHelper.m_OnChangePrinterDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -701,10 +701,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除(IMTDEvents.OnChangePrinter) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a が
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler が
         /// ハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnChangePrinter(_IMTDEvents_OnChangePrinterEventHandler a) {
+        public void remove_OnChangePrinter(_IMTDEvents_OnChangePrinterEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -717,7 +717,7 @@ namespace MTD_CORELib {
                             // helpers and the shared point are left alone unless this was the last
                             // helper.
                             if (((anEventSinkHelper.m_OnChangePrinterDelegate != null) 
-                                        && (anEventSinkHelper.m_OnChangePrinterDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnChangePrinterDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
@@ -744,10 +744,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続 (IMTDEvents.OnPageSaving) -
-        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに a が拡張通知
+        /// _IMTDEvents_SinkHelper として拡張する _IMTDEvents リストに handler が拡張通知
         /// イベントハンドラです。
         /// </summary>
-        public void add_OnPageSaving(_IMTDEvents_OnPageSavingEventHandler a) {
+        public void add_OnPageSaving(_IMTDEvents_OnPageSavingEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_ConnectionPoint == null)) {
@@ -759,7 +759,7 @@ namespace MTD_CORELib {
                 anEventSinkHelper.m_dwCookie = aCookie;
                 // Same steps as add_OnStartJob. OnPageSaving calls reach this handler with their
                 // int argument passed through unchanged.
-                anEventSinkHelper.m_OnPageSavingDelegate = a;
+                anEventSinkHelper.m_OnPageSavingDelegate = handler;
                 m_aEventSinkHelpers.Add(anEventSinkHelper);
             }
             finally {
@@ -769,10 +769,10 @@ namespace MTD_CORELib {
         
         /// <summary>
         /// 接続解除 (IMTDEvents.OnPageSaving) -
-        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに a
+        /// _IMTDEvents_SinkHelper から削除するかもしれない _IMTDEvents リストに handler
         /// がハンドラの数を減少するか, イベント設定通知
         /// </summary>
-        public void remove_OnPageSaving(_IMTDEvents_OnPageSavingEventHandler a) {
+        public void remove_OnPageSaving(_IMTDEvents_OnPageSavingEventHandler handler) {
             Monitor.Enter(this);
             try {
                 if ((m_aEventSinkHelpers != null)) {
@@ -784,7 +784,7 @@ namespace MTD_CORELib {
                             // Matches only helpers added for OnPageSaving. The first match is
                             // unadvised and the search ends.
                             if (((anEventSinkHelper.m_OnPageSavingDelegate != null) 
-                                        && (anEventSinkHelper.m_OnPageSavingDelegate.Equals(a)))) {
+                                        && (anEventSinkHelper.m_OnPageSavingDelegate.Equals(handler)))) {
                                 m_aEventSinkHelpers.RemoveAt(index);
                                 m_ConnectionPoint.Unadvise(anEventSinkHelper.m_dwCookie);
                                 if ((count > 1)) {
