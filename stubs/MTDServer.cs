@@ -120,7 +120,7 @@ namespace MTD_CORELib.Stubs {
         }
         
         public void Unadvise(int dwCookie) {
-            if ((m_Sinks.Remove(dwCookie) == false)) {
+            if (!m_Sinks.Remove(dwCookie)) {
                 throw new COMException("No connection for cookie " + dwCookie, CONNECT_E_NOCONNECTION);
             }
         }
